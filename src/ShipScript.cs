@@ -49,9 +49,7 @@ public class ShipScript : MonoBehaviour
             float randY = Random.Range(-GRENADE_AIM_DISTANCE, GRENADE_AIM_DISTANCE);
             Vector3 where = new Vector3(randX, randY);
 
-            Vector3 where2 = Player.transform.position + where;
-
-            Instantiate(GrenadePrefab, where2, Quaternion.identity);
+            Instantiate(GrenadePrefab, Player.transform.position + where, Quaternion.identity);
 
             AS.PlayGrenade();
 
